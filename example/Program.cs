@@ -54,6 +54,7 @@ public static class Program {
 		m.helpPnl = Panel ("helpPnl", intro.uiroot, out m.helpbackBtn, out m.helpmoregameBtn);
 		m.SoundBtn = Switch ("soundBtn", m.settingPnl, 200f);
 		m.MusicBtn = Switch ("musicBtn", m.settingPnl, 0f);
+		m.VibrateBtn = Make ("vibrateBtn", m.settingPnl, 0f, -200f);
 		m.UIGrid = Make ("UIGrid", m.lvlPnl);
 		m.levels = new GameObject[9];
 		for (int i = 0; i < 9; i++) {

@@ -25,6 +25,7 @@ public class menu : MonoBehaviour {
 	public GameObject helpmoregameBtn;
 	public GameObject SoundBtn;
 	public GameObject MusicBtn;
+	public GameObject VibrateBtn;
 	public GameObject bgsnd;
 	public GameObject lvlbackBtn;
 	public GameObject lvlmoregameBtn;
@@ -64,6 +65,7 @@ public class menu : MonoBehaviour {
 		UIEventListener.Get(helpbackBtn).onClick += OnBtnClick;
 		UIEventListener.Get(SoundBtn).onClick += OnBtnClick;
 		UIEventListener.Get(MusicBtn).onClick += OnBtnClick;
+		UIEventListener.Get(VibrateBtn).onClick += OnBtnClick;
 		UIEventListener.Get(helpmoregameBtn).onClick += OnBtnClick;
 		UIEventListener.Get(settingmoregameBtn).onClick += OnBtnClick;
 		UIEventListener.Get(lvlbackBtn).onClick += OnBtnClick;
