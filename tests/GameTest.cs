@@ -28,4 +28,31 @@ public abstract class GameTest : IDisposable {
 		foreach (string command in commands)
 			Program.Execute (command);
 	}
+
+	/// <summary>What the commands print.</summary>
+	protected static string Output (params string[] commands) {
+		TextWriter console = Console.Out;
+		StringWriter said = new StringWriter ();
+		Console.SetOut (said);
+		try {
+			Do (commands);
+		}
+		finally {
+			Console.SetOut (console);
+		}
+		return said.ToString ();
+	}
+
+	protected static bool Shown (string path) {
+		return GameObject.Find (path) != null;
+	}
+
+	protected static Vector3 At (string path) {
+		return GameObject.Find (path).transform.position;
+	}
+
+	protected static void Save (params string[] pairs) {
+		foreach (string pair in pairs)
+			PlayerPrefs.SetInt (pair.Split ('=')[0], int.Parse (pair.Split ('=')[1]));
+	}
 }
