@@ -107,8 +107,9 @@ public static class Program {
 		string[] words = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0)
 			return;
-		GameObject target = words.Length > 1 && words[0] != "wait" ? GameObject.Find (words[1]) : null;
-		if (words.Length > 1 && words[0] != "wait" && target == null) {
+		bool named = words.Length > 1 && words[0] != "wait";
+		GameObject target = named ? GameObject.Find (words[1]) : null;
+		if (named && target == null) {
 			Console.WriteLine ("no active object " + words[1]);
 			return;
 		}
@@ -142,10 +143,9 @@ public static class Program {
 		string line = indent + go.name + (go.activeSelf ? "" : " (hidden)") + " x " + F (p.x) + " y " + F (p.y);
 		if (go.transform.localEulerAngles.x != 0f)
 			line += " rotation x " + F (go.transform.localEulerAngles.x);
-		if (go.GetComponent<AudioSource> () != null && !go.GetComponent<AudioSource> ().enabled)
-			line += " AudioSource disabled";
-		if (go.GetComponent<UITexture> () != null && !go.GetComponent<UITexture> ().enabled)
-			line += " UITexture disabled";
+		foreach (Behaviour b in new Behaviour[] { go.GetComponent<AudioSource> (), go.GetComponent<UITexture> () })
+			if (b != null && !b.enabled)
+				line += " " + b.GetType ().Name + " disabled";
 		Console.WriteLine (line);
 		foreach (GameObject child in Engine.objects)
 			if (child.transform.parent == go.transform)

@@ -7,6 +7,10 @@ public class MenuTests : GameTest {
 		return GameObject.Find (path).GetComponent<UITexture> ().enabled;
 	}
 
+	static bool[] Textures () {
+		return new[] { On ("soundBtn/on"), On ("soundBtn/off"), On ("musicBtn/on"), On ("musicBtn/off") };
+	}
+
 	static bool Music () {
 		return GameObject.Find ("bgsnd").GetComponent<AudioSource> ().enabled;
 	}
@@ -62,12 +66,12 @@ public class MenuTests : GameTest {
 	public void SoundAndMusicTogglesSwitchTheirKeyTexturesAndAudioBothWays () {
 		Save ("snd=1", "music=0");
 		Run ("menu", "wait 6", "click setting");
-		Assert.Equal (new[] { true, false, false, true }, new[] { On ("soundBtn/on"), On ("soundBtn/off"), On ("musicBtn/on"), On ("musicBtn/off") });
+		Assert.Equal (new[] { true, false, false, true }, Textures ());
 		Do ("click soundBtn", "click musicBtn");
-		Assert.Equal (new[] { false, true, true, false }, new[] { On ("soundBtn/on"), On ("soundBtn/off"), On ("musicBtn/on"), On ("musicBtn/off") });
+		Assert.Equal (new[] { false, true, true, false }, Textures ());
 		Assert.Equal (new object[] { 0, 1, 0f, true }, new object[] { PlayerPrefs.GetInt ("snd"), PlayerPrefs.GetInt ("music"), AudioListener.volume, Music () });
 		Do ("click soundBtn", "click musicBtn");
-		Assert.Equal (new[] { true, false, false, true }, new[] { On ("soundBtn/on"), On ("soundBtn/off"), On ("musicBtn/on"), On ("musicBtn/off") });
+		Assert.Equal (new[] { true, false, false, true }, Textures ());
 		Assert.Equal (new object[] { 1, 0, 1f, false }, new object[] { PlayerPrefs.GetInt ("snd"), PlayerPrefs.GetInt ("music"), AudioListener.volume, Music () });
 	}
 

@@ -16,6 +16,7 @@ namespace UnityEngine {
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float f) { return new Vector3 (a.x * f, a.y * f, a.z * f); }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
+		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 	}
 
 	public class Component {
@@ -59,20 +60,14 @@ namespace UnityEngine {
 		public Vector3 localEulerAngles;
 		public Transform parent;
 
-		Vector3 lossyScale {
-			get {
-				Vector3 s = parent == null ? new Vector3 (1f, 1f, 1f) : parent.lossyScale;
-				return new Vector3 (s.x * localScale.x, s.y * localScale.y, s.z * localScale.z);
-			}
-		}
+		Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale (parent.lossyScale, localScale); } }
 
 		/// <summary>World position: the parents' positions and scales applied, no rotation.</summary>
 		public Vector3 position {
 			get {
 				if (parent == null)
 					return localPosition;
-				Vector3 s = parent.lossyScale;
-				return parent.position + new Vector3 (localPosition.x * s.x, localPosition.y * s.y, localPosition.z * s.z);
+				return parent.position + Vector3.Scale (parent.lossyScale, localPosition);
 			}
 			set {
 				if (parent == null) {
