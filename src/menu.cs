@@ -332,20 +332,17 @@ public class menu : MonoBehaviour {
 		{
 			loaded = true;
 			Debug.Log("111");
-			string starArray = string.Empty;
+			string starData = PlayerPrefs.GetString("starData");
 			
-			starArray = PlayerPrefs.GetString("starData");
+			string[] stars=new string[10];
 			
-			string[] stns=new string[10];
-			
-			if(starArray!=string.Empty)
+			if(starData!=string.Empty)
 			{
 				
 				
 				// The split result is not read later in this method. Star counts come from the
 				// per-level int keys.
-				char[] delimiter = "|".ToCharArray();
-				stns = starArray.Split(delimiter);
+				stars = starData.Split('|');
 				
 			}
 			
@@ -659,7 +656,7 @@ public class menu : MonoBehaviour {
 
 	
 	/// <summary>
-	/// This method is not registered as a listener in the shown code. int.Parse throws if the name
+	/// This method is not registered as a listener. int.Parse throws if the name
 	/// is not numeric.
 	/// </summary>
 	void OnLevelOBJclk(GameObject obj)
