@@ -57,7 +57,7 @@ public static class Program {
 		m.VibrateBtn = Make ("vibrateBtn", m.settingPnl, 0f, -200f);
 		m.UIGrid = Make ("UIGrid", m.lvlPnl);
 		m.levels = new GameObject[9];
-		for (int i = 0; i < 9; i++) {
+		for (int i = 0; i < m.levels.Length; i++) {
 			m.levels[i] = Make ((i + 1).ToString (), m.UIGrid, (i % 3 - 1) * 300f, (1 - i / 3) * 250f);
 			foreach (string star in new[] { "star1", "star2", "star3" })
 				Make ("inner", Make (star, m.levels[i]));
